@@ -1,0 +1,59 @@
+using UnityEngine;
+
+public class spawDragao : MonoBehaviour
+{
+	public GameObject dragaoPrefab;
+	public float rateSpawn;
+	private float currentTime;
+	private int posicao;
+	private float posY;
+	public Transform minY,maxY;
+	private int count;
+	public GameObject bandeira;
+
+	// Use this for initialization
+	void Start ()
+{
+		currentTime = 0;
+	}
+	
+	// Update is called once per frame
+	void Update ()
+{
+		currentTime += Time.deltaTime;
+
+		// The timer is reset to zero, not reduced by rateSpawn, so any overshoot past the interval
+		// is dropped.
+		if (currentTime >= rateSpawn) {
+			currentTime = 0f;	
+			count++;
+			
+			// Each check runs on every spawn while the score holds that value, so rateSpawn can
+			// drop more than once at the same score.
+			if(PlayerController.pontuacao == 10)
+			{
+				rateSpawn -= 0.5f;
+			}
+			
+			if(PlayerController.pontuacao == 15)
+			{
+				rateSpawn -= 0.7f;
+			}
+			
+			// Destroy takes effect at the end of the frame, so one more dragon still spawns below.
+			if(PlayerController.pontuacao == 20)
+			{
+				Instantiate(bandeira);
+				Destroy(gameObject);
+			}
+
+
+			posY = Random.Range(minY.position.y,maxY.position.y);
+
+			GameObject b = (GameObject)Instantiate (dragaoPrefab);
+			
+			b.transform.position = new Vector3 (transform.position.x, posY, b.transform.position.z);
+
+		}
+	}
+}
