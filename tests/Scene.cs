@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 // The engine stand-in and the scripts keep static state: the tests run one at a time, each from an empty scene.
@@ -9,7 +10,72 @@ public abstract class Scene
 	protected Scene()
 	{
 		Engine.Reset();
+		PlayerController.pontuacao = 0;
+		controle.botaoe = controled.botaod = controlet.botaot = false;
 	}
 
-	protected static T Add<T>(string name = "objeto") where T : Component, new() => new GameObject(name).AddComponent<T>();
+	protected static T Add<T>(string name = "objeto", float x = 0, float y = 0) where T : Component, new()
+	{
+		var gameObject = new GameObject(name);
+		gameObject.transform.position = new Vector3(x, y, 0);
+		return gameObject.AddComponent<T>();
+	}
+
+	protected static Transform Child(Component parent, string name, float y)
+	{
+		var child = new GameObject(name).transform;
+		child.position = parent.transform.position + new Vector3(0, y, 0);
+		child.parent = parent.transform;
+		return child;
+	}
+
+	// The ground's top is at y -3.5, on layer 8.
+	protected static void Ground()
+	{
+		Add<BoxCollider2D>("chao", 0, -4).size = new Vector2(40, 1);
+		GameObject.Find("chao").layer = 8;
+	}
+
+	// The ninja standing on the ground at x -5, as the stage holds it.
+	protected static PlayerController Player()
+	{
+		var player = Add<PlayerController>("Player", -5, -3);
+		player.gameObject.tag = "Player";
+		player.Anime = player.gameObject.AddComponent<Animator>();
+		player.playerRigidBody = player.gameObject.AddComponent<Rigidbody2D>();
+		player.gameObject.AddComponent<CircleCollider2D>();
+		player.groundCheck = Child(player, "GroundCheck", -0.5f);
+		player.colisor = Child(player, "colisor", 0);
+		player.whatIsGround = 1 << 8;
+		player.pontos = player.gameObject.AddComponent<Text>();
+		player.forceJump = 300;
+		player.slideTemp = 0.5f;
+		return player;
+	}
+
+	protected static iaInimigo Enemy(float x, float y)
+	{
+		var enemy = Add<iaInimigo>("inimigo", x, y);
+		enemy.gameObject.tag = "inimigo";
+		enemy.gameObject.AddComponent<Rigidbody2D>().gravityScale = 0;
+		enemy.gameObject.AddComponent<CircleCollider2D>().isTrigger = true;
+		enemy.Anime = enemy.gameObject.AddComponent<Animator>();
+		enemy.maxSpeed = -3;
+		enemy.minX = -10;
+		enemy.maxX = 10;
+		enemy.chanceDeMovimento = -1;
+		enemy.timeToMoviment = 1;
+		return enemy;
+	}
+
+	protected static AudioSource Sound()
+	{
+		var sound = Add<soundController>("som");
+		sound.Audio = sound.gameObject.AddComponent<AudioSource>();
+		sound.slash = new AudioClip { name = "slash" };
+		sound.jump = new AudioClip { name = "jump" };
+		sound.fumaca = new AudioClip { name = "fumaca" };
+		sound.explosion = new AudioClip { name = "explosion" };
+		return sound.Audio;
+	}
 }

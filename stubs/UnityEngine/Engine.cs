@@ -76,6 +76,7 @@ namespace UnityEngine
 					Send(script, "Start");
 				}
 			Each("FixedUpdate");
+			Physics2D.Step(deltaTime);
 			Each("Update");
 			foreach (var waiting in routines.ToList())
 				if (now >= waiting.at)

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: 2D bodies and colliders, and overlap queries.
+// Stand-in for the Unity engine: 2D bodies and colliders, the physics step with its contacts, and overlap queries.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -44,6 +44,8 @@ namespace UnityEngine
 
 	public static class Physics2D
 	{
+		static HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
+
 		public static Collider2D OverlapCircle(Vector2 point, float radius, int layerMask) =>
 			Colliders().FirstOrDefault(c => (layerMask & 1 << c.gameObject.layer) != 0 && Touch(point, default, radius, c));
 
@@ -57,6 +59,59 @@ namespace UnityEngine
 			float dx = Math.Max(0, Math.Abs(centre.x - other.Centre.x) - half.x - other.Half.x);
 			float dy = Math.Max(0, Math.Abs(centre.y - other.Centre.y) - half.y - other.Half.y);
 			return Math.Sqrt(dx * dx + dy * dy) <= round + other.Round + 0.001f;
+		}
+
+		internal static void Step(float deltaTime)
+		{
+			var colliders = Colliders();
+			var ground = colliders.Where(c => !c.isTrigger && c.GetComponent<Rigidbody2D>() == null).ToList();
+			foreach (var body in Engine.scene.Where(g => g.activeSelf).Select(g => g.GetComponent<Rigidbody2D>()).Where(b => b != null).ToList())
+			{
+				body.velocity.y -= 9.81f * body.gravityScale * deltaTime;
+				var move = body.velocity * deltaTime;
+				body.transform.position += (Vector3)move;
+				if (move.y >= 0)
+					continue;
+				foreach (var feet in colliders.Where(c => c.gameObject == body.gameObject && !c.isTrigger))
+					foreach (var floor in ground)
+						if (feet.Bottom < floor.Top && feet.Bottom - move.y >= floor.Top - 0.01f
+							&& Math.Abs(feet.Centre.x - floor.Centre.x) < feet.Half.x + feet.Round + floor.Half.x + floor.Round)
+						{
+							body.transform.position += new Vector3(0, floor.Top - feet.Bottom, 0);
+							body.velocity.y = 0;
+						}
+			}
+
+			var now = new HashSet<(Collider2D, Collider2D)>();
+			for (int i = 0; i < colliders.Count; i++)
+				for (int j = i + 1; j < colliders.Count; j++)
+				{
+					Collider2D a = colliders[i], b = colliders[j];
+					if (a.gameObject == b.gameObject || a.GetComponent<Rigidbody2D>() == null && b.GetComponent<Rigidbody2D>() == null
+						|| !Touch(a.Centre, a.Half, a.Round, b))
+						continue;
+					now.Add((a, b));
+					if (touching.Contains((a, b)))
+						continue;
+					if (a.isTrigger || b.isTrigger)
+					{
+						Tell(a, "OnTriggerEnter2D", b);
+						Tell(b, "OnTriggerEnter2D", a);
+					}
+					else
+					{
+						Tell(a, "OnCollisionEnter2D", new Collision2D { gameObject = b.gameObject });
+						Tell(b, "OnCollisionEnter2D", new Collision2D { gameObject = a.gameObject });
+					}
+				}
+			touching = now;
+		}
+
+		static void Tell(Collider2D collider, string message, object argument)
+		{
+			foreach (var script in collider.gameObject.components.OfType<MonoBehaviour>().ToList())
+				if (Engine.Live(script))
+					Engine.Send(script, message, argument);
 		}
 	}
 }
