@@ -36,14 +36,14 @@ public abstract class Scene
 		GameObject.Find("chao").layer = 8;
 	}
 
-	// The ninja standing on the ground at x -5, as the stage holds it.
+	// The ninja standing on the ground at x -5, its collider where the jumps put it back.
 	protected static PlayerController Player()
 	{
-		var player = Add<PlayerController>("Player", -5, -3);
+		var player = Add<PlayerController>("Player", -5, -3.08f);
 		player.gameObject.tag = "Player";
 		player.Anime = player.gameObject.AddComponent<Animator>();
 		player.playerRigidBody = player.gameObject.AddComponent<Rigidbody2D>();
-		player.gameObject.AddComponent<CircleCollider2D>();
+		player.gameObject.AddComponent<CircleCollider2D>().offset = new Vector2(0.1f, 0.08f);
 		player.groundCheck = Child(player, "GroundCheck", -0.5f);
 		player.colisor = Child(player, "colisor", 0);
 		player.whatIsGround = 1 << 8;
@@ -66,6 +66,25 @@ public abstract class Scene
 		enemy.chanceDeMovimento = -1;
 		enemy.timeToMoviment = 1;
 		return enemy;
+	}
+
+	// The camera sees x -8.9 to 8.9 and y -5 to 5; the jump, slide and throw buttons sit at its top, at screen x 64, 1072 and 1216.
+	protected static void Buttons()
+	{
+		var camera = Add<Camera>("Main Camera");
+		camera.gameObject.tag = "MainCamera";
+		camera.gameObject.AddComponent<touchInput>();
+		Add<controle>("pulo", -8, 4).gameObject.AddComponent<BoxCollider2D>().isTrigger = true;
+		Add<controled>("desliza", 6, 4).gameObject.AddComponent<BoxCollider2D>().isTrigger = true;
+		Add<controlet>("arremesso", 8, 4).gameObject.AddComponent<BoxCollider2D>().isTrigger = true;
+	}
+
+	protected static void Tap(float x)
+	{
+		Engine.Press(new Vector2(x, 648));
+		Engine.Frame();
+		Engine.Release();
+		Engine.Frame();
 	}
 
 	protected static AudioSource Sound()
