@@ -102,8 +102,7 @@ public class cabecaDragao : MonoBehaviour {
 		
 		if (currentTime >= rateSpawn) 
 		{
-			// The timer resets to 1, not 0, which shortens the next interval by one second.
-			currentTime = 1;
+			currentTime = 0;
 			GameObject fire = Instantiate (firePrefab);
 			// x is decremented here as a side effect, shifting the local copy used for this frame.
 			fire.transform.position = new Vector3 (x -= 1.5f, -2.74f, fire.transform.position.z);

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -20,6 +22,11 @@ public abstract class Scene
 		gameObject.transform.position = new Vector3(x, y, 0);
 		return gameObject.AddComponent<T>();
 	}
+
+	protected static GameObject Prefab(string name) => Engine.Prefab(new GameObject(name));
+
+	// The objects of that name now in the scene.
+	protected static List<GameObject> All(string name) => Engine.scene.Where(g => g.name == name).ToList();
 
 	protected static Transform Child(Component parent, string name, float y)
 	{
