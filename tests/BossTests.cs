@@ -16,8 +16,8 @@ public class BossTests : Scene
 		boss.firePrefab = Prefab("fogo");
 		boss.fogoPrefab = Prefab("bola");
 		boss.rateSpawn = boss.rateSpawnFogo = 0.5f;
-		boss.minY = Add<Transform>("minY", 0, -2);
-		boss.maxY = Add<Transform>("maxY", 0, 2);
+		boss.minY = Point("minY", 0, -2);
+		boss.maxY = Point("maxY", 0, 2);
 		boss.Anime = boss.gameObject.AddComponent<Animator>();
 		boss.gameObject.AddComponent<Rigidbody2D>().gravityScale = 0;
 		boss.gameObject.AddComponent<CircleCollider2D>();
@@ -43,6 +43,7 @@ public class BossTests : Scene
 		var fireballs = All("bola");
 		Assert.Equal(4, fireballs.Count);
 		Assert.All(fireballs, b => Assert.InRange(b.transform.position.y, -2, 2));
+		Assert.NotEqual(fireballs[0].transform.position.y, fireballs[1].transform.position.y);
 		Assert.Equal(6, fireballs[0].transform.position.x);
 
 		Engine.Run(0.96f);

@@ -16,12 +16,14 @@ public abstract class Scene
 		controle.botaoe = controled.botaod = controlet.botaot = false;
 	}
 
-	protected static T Add<T>(string name = "objeto", float x = 0, float y = 0) where T : Component, new()
+	protected static Transform Point(string name, float x, float y)
 	{
-		var gameObject = new GameObject(name);
-		gameObject.transform.position = new Vector3(x, y, 0);
-		return gameObject.AddComponent<T>();
+		var point = new GameObject(name).transform;
+		point.position = new Vector3(x, y, 0);
+		return point;
 	}
+
+	protected static T Add<T>(string name = "objeto", float x = 0, float y = 0) where T : Component, new() => Point(name, x, y).gameObject.AddComponent<T>();
 
 	protected static GameObject Prefab(string name) => Engine.Prefab(new GameObject(name));
 
@@ -30,8 +32,7 @@ public abstract class Scene
 
 	protected static Transform Child(Component parent, string name, float y)
 	{
-		var child = new GameObject(name).transform;
-		child.position = parent.transform.position + new Vector3(0, y, 0);
+		var child = Point(name, parent.transform.position.x, parent.transform.position.y + y);
 		child.parent = parent.transform;
 		return child;
 	}
