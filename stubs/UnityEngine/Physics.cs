@@ -64,8 +64,10 @@ namespace UnityEngine
 		internal static void Step(float deltaTime)
 		{
 			var colliders = Colliders();
-			var ground = colliders.Where(c => !c.isTrigger && c.GetComponent<Rigidbody2D>() == null).ToList();
-			foreach (var body in Engine.scene.Where(g => g.activeSelf).Select(g => g.GetComponent<Rigidbody2D>()).Where(b => b != null).ToList())
+			var bodies = Engine.scene.Where(g => g.activeSelf).Select(g => g.GetComponent<Rigidbody2D>()).Where(b => b != null).ToList();
+			var moving = bodies.Select(b => b.gameObject).ToHashSet();
+			var ground = colliders.Where(c => !c.isTrigger && !moving.Contains(c.gameObject)).ToList();
+			foreach (var body in bodies)
 			{
 				body.velocity.y -= 9.81f * body.gravityScale * deltaTime;
 				var move = body.velocity * deltaTime;
@@ -87,7 +89,7 @@ namespace UnityEngine
 				for (int j = i + 1; j < colliders.Count; j++)
 				{
 					Collider2D a = colliders[i], b = colliders[j];
-					if (a.gameObject == b.gameObject || a.GetComponent<Rigidbody2D>() == null && b.GetComponent<Rigidbody2D>() == null
+					if (a.gameObject == b.gameObject || !moving.Contains(a.gameObject) && !moving.Contains(b.gameObject)
 						|| !Touch(a.Centre, a.Half, a.Round, b))
 						continue;
 					now.Add((a, b));
