@@ -18,7 +18,7 @@ public class Fade : MonoBehaviour {
 		alpha += fadeDir * fadeSpeed * Time.deltaTime;	
 		alpha = Mathf.Clamp01(alpha);	
 		
-		GUI.color = new Color(GUI.color.r, GUI.color.grayscale, GUI.color.b, alpha);
+		GUI.color = new Color(GUI.color.r, GUI.color.g, GUI.color.b, alpha);
 		// The low depth draws this texture over other OnGUI output.
 		GUI.depth = drawDepth;
 		GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), fadeOutTexture);

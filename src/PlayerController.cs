@@ -145,6 +145,7 @@ public class PlayerController : MonoBehaviour {
 		playerRigidBody.velocity = new Vector2(0,0);
 		playerRigidBody.AddForce(new Vector2(0,forceJump));
 		doubleJump = false;
+		controle.botaoe = false;
 		// The net colisor shift is zero: x goes +0.2, -0.4, +0.2 and y goes -0.2, +0.6, -0.4.
 		colisor.position = new Vector3(colisor.position.x+0.2f,colisor.position.y-0.2f, colisor.position.z);
 		yield return new WaitForSeconds (0.5f);
@@ -183,7 +184,7 @@ public class PlayerController : MonoBehaviour {
 	{
 		if(colisor.gameObject.tag == "inimigo")
 		{
-			Application.LoadLevel("gameover");
+			OnTriggerEnter2D (colisor.gameObject.GetComponent<Collider2D>());
 		}
 	}
 }

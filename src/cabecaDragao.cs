@@ -45,12 +45,12 @@ public class cabecaDragao : MonoBehaviour {
 		switch (idMovimento)
 		{
 		case 1:
-			if (x > MaxX && tempTime >= tempoEspera) 
+			if (x > MinX && tempTime >= tempoEspera) 
 			{
 				x -= speed * Time.deltaTime;
 				transform.position = new Vector3(x, transform.position.y, transform.position.z);
 			}
-			else if (x < MinX)
+			else if (x <= MinX)
 			{
 				idMovimento = 2;
 				tempTime = 0;
@@ -59,12 +59,12 @@ public class cabecaDragao : MonoBehaviour {
 			
 			
 		case 2:
-			if (x < MinX && tempTime >= tempoEspera) 
+			if (x < MaxX && tempTime >= tempoEspera) 
 			{
 				x += speed * Time.deltaTime;
 				transform.position = new Vector3(x, transform.position.y, transform.position.z);
 			}
-			else if (x > MaxX)
+			else if (x >= MaxX)
 			{
 				idMovimento = 1;
 				tempTime = 0;
@@ -133,7 +133,7 @@ public class cabecaDragao : MonoBehaviour {
 		{
 			VidaDoPersonagem -= 5;
 		}
-		if (VidaDoPersonagem == 0){
+		if (VidaDoPersonagem == 0 && !mortedragon){
 			idMovimento = 1;
 			mortedragon = true;
 			yield return new WaitForSeconds (1f);

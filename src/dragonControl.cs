@@ -21,9 +21,9 @@ public class dragonControl : MonoBehaviour {
 	}
 	
 	void Update () {
-		// The prefab is re-enabled every frame until the score reaches 5, when it is disabled
-		// again below.
-		fogoPrefab.SetActive (true);
+		// The prefab is active only while the score is below 5, so the fireballs made from it after
+		// that are off.
+		fogoPrefab.SetActive (PlayerController.pontuacao < 5);
 		tempTime += Time.deltaTime;
 		x = transform.position.x;
 		x += speed * Time.deltaTime;

@@ -65,6 +65,7 @@ public class iaInimigo : MonoBehaviour {
 			{
 				motion = false;
 				speedMotionY = 0;
+				currentTimeToMoviment = 0;
 			}
 		}
 		

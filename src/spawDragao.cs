@@ -9,6 +9,7 @@ public class spawDragao : MonoBehaviour
 	private float posY;
 	public Transform minY,maxY;
 	private int count;
+	private int pontuacaoAnterior;
 	public GameObject bandeira;
 
 	// Use this for initialization
@@ -28,14 +29,13 @@ public class spawDragao : MonoBehaviour
 			currentTime = 0f;	
 			count++;
 			
-			// Each check runs on every spawn while the score holds that value, so rateSpawn can
-			// drop more than once at the same score.
-			if(PlayerController.pontuacao == 10)
+			// rateSpawn drops once at each of these scores, on the first spawn that sees it.
+			if(PlayerController.pontuacao == 10 && pontuacaoAnterior != 10)
 			{
 				rateSpawn -= 0.5f;
 			}
 			
-			if(PlayerController.pontuacao == 15)
+			if(PlayerController.pontuacao == 15 && pontuacaoAnterior != 15)
 			{
 				rateSpawn -= 0.7f;
 			}
@@ -46,6 +46,7 @@ public class spawDragao : MonoBehaviour
 				Instantiate(bandeira);
 				Destroy(gameObject);
 			}
+			pontuacaoAnterior = PlayerController.pontuacao;
 
 
 			posY = Random.Range(minY.position.y,maxY.position.y);

@@ -10,6 +10,7 @@ public class spawnestrelarandon : MonoBehaviour
 	private float posY;
 	public Transform minY,maxY;
 	private int count;
+	private int pontuacaoAnterior;
 	public GameObject bandeira;
 
 	// Use this for initialization
@@ -29,14 +30,13 @@ public class spawnestrelarandon : MonoBehaviour
 			
 			
 			
-			// These checks run on every spawn while the score stays at 10 or 20, so the interval
-			// can shrink repeatedly.
-			if(PlayerController.pontuacao == 10)
+			// The interval shrinks once at 10 and once at 20, on the first spawn that sees the score.
+			if(PlayerController.pontuacao == 10 && pontuacaoAnterior != 10)
 			{
 				rateSpawn -= 0.5f;
 			}
 			
-			if(PlayerController.pontuacao == 20)
+			if(PlayerController.pontuacao == 20 && pontuacaoAnterior != 20)
 			{
 				rateSpawn -= 0.7f;
 			}
@@ -47,6 +47,7 @@ public class spawnestrelarandon : MonoBehaviour
 				Instantiate(bandeira);
 				Destroy(gameObject);
 			}
+			pontuacaoAnterior = PlayerController.pontuacao;
 
 			posY = Random.Range(minY.position.y,maxY.position.y);
 

@@ -9,8 +9,8 @@ public class BossTests : Scene
 		Engine.levels = new[] { "creditos" };
 		var sound = Sound();
 		var boss = Add<cabecaDragao>("dragao", 0, 1);
-		boss.MinX = 6;
-		boss.MaxX = 2;
+		boss.MinX = 2;
+		boss.MaxX = 6;
 		boss.tempoEspera = 1;
 		boss.speed = 4;
 		boss.firePrefab = Prefab("fogo");
@@ -34,29 +34,29 @@ public class BossTests : Scene
 		}
 
 		Engine.Run(0.96f);
-		Assert.Equal(6, boss.transform.position.x);
-		Assert.False(boss.Anime.GetBool("boca"));
-		Hit();
-		Assert.Equal(1280 / 7.9f, GUI.draws[0].position.width, 0.01f);
-		Engine.Run(1.04f);
-		Assert.Equal(2, boss.transform.position.x, 0.1f);
-		var fireballs = All("bola");
-		Assert.Equal(4, fireballs.Count);
-		Assert.All(fireballs, b => Assert.InRange(b.transform.position.y, -2, 2));
-		Assert.NotEqual(fireballs[0].transform.position.y, fireballs[1].transform.position.y);
-		Assert.Equal(6, fireballs[0].transform.position.x);
-
-		Engine.Run(0.96f);
-		Assert.Equal(2, boss.transform.position.x, 0.1f);
+		Assert.Equal(2, boss.transform.position.x);
 		Assert.True(boss.Anime.GetBool("boca"));
 		Engine.Run(1.04f);
 		Assert.Equal(6, boss.transform.position.x, 0.1f);
 		var fire = All("fogo");
 		Assert.Equal(4, fire.Count);
-		Assert.Equal(2 - 1.5f, fire[0].transform.position.x, 0.1f);
+		Assert.Equal(2 - 1.5f, fire[0].transform.position.x);
 		Assert.Equal(-2.74f, fire[0].transform.position.y);
 
-		Engine.Run(2.5f);
+		Engine.Run(0.96f);
+		Assert.Equal(6, boss.transform.position.x, 0.1f);
+		Assert.False(boss.Anime.GetBool("boca"));
+		Hit();
+		Assert.Equal(1280 / 7.9f, GUI.draws[0].position.width, 0.01f);
+		Engine.Run(1.1f);
+		Assert.Equal(2, boss.transform.position.x, 0.1f);
+		var fireballs = All("bola");
+		Assert.Equal(4, fireballs.Count);
+		Assert.All(fireballs, b => Assert.InRange(b.transform.position.y, -2, 2));
+		Assert.NotEqual(fireballs[0].transform.position.y, fireballs[1].transform.position.y);
+		Assert.Equal(6, fireballs[0].transform.position.x, 0.1f);
+
+		Engine.Run(0.24f);
 		Hit();
 		Assert.Equal(1280 / 7.9f * 0.95f, GUI.draws[0].position.width, 0.01f);
 		for (int i = 1; i < 20; i++)

@@ -32,7 +32,7 @@ public class ContactTests : Scene
 	[Theory]
 	[InlineData("inimigo", true, 5, "gameover", 5)]
 	[InlineData("Arma", true, 2, "", 3)]
-	[InlineData("inimigo", false, 2, "gameover", 2)]
+	[InlineData("inimigo", false, 2, "gameover", 3)]
 	public void ARecordStaysUnlessBeatenAndOnlyAnEnemyEndsTheRun(string tag, bool trigger, int record, string level, int savedRecord)
 	{
 		Engine.levels = new[] { "fase1", "gameover" };

@@ -101,17 +101,20 @@ public class HazardTests : Scene
 		Engine.Run(2.1f);
 		Assert.Equal((1, 2), (All("fogo").Count, All("bandeira").Count));
 		Assert.False(fire.gameObject);
-		PlayerController.pontuacao = 15;
-		Engine.Run(1.6f);
+		Engine.Run(2.5f);
 		Assert.Equal((2, 2), (All("dragao").Count, All("estrela1").Count));
+		PlayerController.pontuacao = 15;
+		Engine.Run(0.5f);
+		Assert.Equal((3, 3), (All("dragao").Count, All("estrela1").Count));
 		PlayerController.pontuacao = 20;
 		Engine.Run(0.9f);
-		Assert.Equal((3, 3), (All("dragao").Count, All("bandeira").Count));
+		Assert.Equal((4, 3), (All("dragao").Count, All("bandeira").Count));
 		Assert.False(dragao.gameObject);
-		Engine.Run(0.6f);
+		Engine.Run(1.5f);
+		Assert.Equal(5, All("estrela1").Count);
 		PlayerController.pontuacao = 30;
 		Engine.Run(0.9f);
-		Assert.Equal((4, 4), (All("estrela1").Count, All("bandeira").Count));
+		Assert.Equal((6, 4), (All("estrela1").Count, All("bandeira").Count));
 		Assert.False(randon.gameObject);
 	}
 }

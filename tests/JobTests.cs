@@ -93,8 +93,11 @@ public class JobTests : Scene
 		Assert.All(balls, b => Assert.True(b.activeSelf && b.transform.position.y >= -2 && b.transform.position.y <= 2));
 		Assert.True(dragon.fogoPrefab.activeSelf);
 		PlayerController.pontuacao = 5;
-		Engine.Frame();
+		Engine.Run(1);
 		Assert.False(dragon.fogoPrefab.activeSelf);
+		balls = All("bola");
+		Assert.Equal(4, balls.Count);
+		Assert.False(balls[3].activeSelf);
 	}
 
 	[Fact]

@@ -52,6 +52,12 @@ public class TouchTests : Scene
 		Assert.Equal(-3.08f, player.transform.position.y, 0.01f);
 		Tap(64);
 		Assert.Equal(3, sound.played.Count);
+
+		Engine.Run(0.3f);
+		Engine.Press(new Vector2(64, 648));
+		Engine.Run(3);
+		Assert.True(player.Anime.GetBool("ground"));
+		Assert.Equal(4, sound.played.Count);
 	}
 
 	[Fact]
