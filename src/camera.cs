@@ -8,7 +8,7 @@ public class camera : MonoBehaviour {
 	/// </summary>
 	void Start () {
 		float targetaspect = 16.0f / 9.0f;    
-		float windowaspect = (float)Screen.width / (float)Screen.height;
+		float windowaspect = (float)Screen.width / Screen.height;
 		float scaleheight = windowaspect / targetaspect;
 		Camera cam = GetComponent<Camera>();
 		

@@ -25,7 +25,7 @@ public class spawBambu : MonoBehaviour
 			currentTime = 0;
 			count++;
 			
-			GameObject b = (GameObject)Instantiate (bambuPrefab);
+			GameObject b = Instantiate (bambuPrefab);
 			
 			// x comes from the spawner and y from posA, while z keeps the prefab's own value.
 			b.transform.position = new Vector3 (transform.position.x, posA, b.transform.position.z);

@@ -51,7 +51,7 @@ public class spawDragao : MonoBehaviour
 
 			posY = Random.Range(minY.position.y,maxY.position.y);
 
-			GameObject b = (GameObject)Instantiate (dragaoPrefab);
+			GameObject b = Instantiate (dragaoPrefab);
 			
 			b.transform.position = new Vector3 (transform.position.x, posY, b.transform.position.z);
 

@@ -65,7 +65,7 @@ public class spawEstrela : MonoBehaviour {
 				y = posA;
 			}
 		
-			GameObject b = (GameObject)Instantiate (estrelaNinjaPrefab);
+			GameObject b = Instantiate (estrelaNinjaPrefab);
 			
 			b.transform.position = new Vector3 (transform.position.x, y, b.transform.position.z);
 		}

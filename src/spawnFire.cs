@@ -32,7 +32,7 @@ public class spawnFire : MonoBehaviour
 				Destroy(gameObject);
 			}
 			
-			GameObject b = (GameObject)Instantiate (firePrefab);
+			GameObject b = Instantiate (firePrefab);
 			
 			b.transform.position = new Vector3 (transform.position.x, posY, b.transform.position.z);
 		}

@@ -32,7 +32,7 @@ public class spawnHelice : MonoBehaviour
 				Destroy(gameObject);
 			}
 			
-			GameObject b = (GameObject)Instantiate (helicePrefab);
+			GameObject b = Instantiate (helicePrefab);
 			
 			// Propellers always spawn at y 0 and z 0, ignoring the prefab's own z.
 			b.transform.position = new Vector3 (transform.position.x, 0f, 0f);

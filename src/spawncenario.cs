@@ -21,7 +21,7 @@ public class spawncenario : MonoBehaviour
 		if (currentTime >= rateSpawn) {
 			currentTime = 0f;	
 			
-			GameObject b = (GameObject)Instantiate (arvorePrefab);
+			GameObject b = Instantiate (arvorePrefab);
 			
 			b.transform.position = new Vector3 (transform.position.x, y, b.transform.position.z);
 		}

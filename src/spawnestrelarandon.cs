@@ -51,7 +51,7 @@ public class spawnestrelarandon : MonoBehaviour
 
 			posY = Random.Range(minY.position.y,maxY.position.y);
 
-			GameObject b = (GameObject)Instantiate (estrela1Prefab);
+			GameObject b = Instantiate (estrela1Prefab);
 			
 			b.transform.position = new Vector3 (transform.position.x, posY, b.transform.position.z);
 

@@ -24,7 +24,7 @@ public class testeDragon : MonoBehaviour
 		if (currentTime >= rateSpawn) {
 			currentTime = 0f;	
 			
-			GameObject b = (GameObject)Instantiate (firePrefab);
+			GameObject b = Instantiate (firePrefab);
 			
 			
 			// Fire always spawns at x 4.4 at the dragon's current height.
