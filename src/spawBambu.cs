@@ -25,10 +25,10 @@ public class spawBambu : MonoBehaviour
 			currentTime = 0;
 			count++;
 			
-			GameObject b = Instantiate (bambuPrefab);
+			GameObject bambu = Instantiate (bambuPrefab);
 			
 			// x comes from the spawner and y from posA, while z keeps the prefab's own value.
-			b.transform.position = new Vector3 (transform.position.x, posA, b.transform.position.z);
+			bambu.transform.position = new Vector3 (transform.position.x, posA, bambu.transform.position.z);
 		}
 	}
 }

@@ -51,9 +51,9 @@ public class spawDragao : MonoBehaviour
 
 			posY = Random.Range(minY.position.y,maxY.position.y);
 
-			GameObject b = Instantiate (dragaoPrefab);
+			GameObject dragao = Instantiate (dragaoPrefab);
 			
-			b.transform.position = new Vector3 (transform.position.x, posY, b.transform.position.z);
+			dragao.transform.position = new Vector3 (transform.position.x, posY, dragao.transform.position.z);
 
 		}
 	}

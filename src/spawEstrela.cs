@@ -65,9 +65,9 @@ public class spawEstrela : MonoBehaviour {
 				y = posA;
 			}
 		
-			GameObject b = Instantiate (estrelaNinjaPrefab);
+			GameObject estrela = Instantiate (estrelaNinjaPrefab);
 			
-			b.transform.position = new Vector3 (transform.position.x, y, b.transform.position.z);
+			estrela.transform.position = new Vector3 (transform.position.x, y, estrela.transform.position.z);
 		}
 	}
 }

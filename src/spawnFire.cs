@@ -32,9 +32,9 @@ public class spawnFire : MonoBehaviour
 				Destroy(gameObject);
 			}
 			
-			GameObject b = Instantiate (firePrefab);
+			GameObject fire = Instantiate (firePrefab);
 			
-			b.transform.position = new Vector3 (transform.position.x, posY, b.transform.position.z);
+			fire.transform.position = new Vector3 (transform.position.x, posY, fire.transform.position.z);
 		}
 	}
 }

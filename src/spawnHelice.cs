@@ -32,10 +32,10 @@ public class spawnHelice : MonoBehaviour
 				Destroy(gameObject);
 			}
 			
-			GameObject b = Instantiate (helicePrefab);
+			GameObject helice = Instantiate (helicePrefab);
 			
 			// Propellers always spawn at y 0 and z 0, ignoring the prefab's own z.
-			b.transform.position = new Vector3 (transform.position.x, 0f, 0f);
+			helice.transform.position = new Vector3 (transform.position.x, 0f, 0f);
 		}
 	}
 }

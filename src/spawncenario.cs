@@ -21,9 +21,9 @@ public class spawncenario : MonoBehaviour
 		if (currentTime >= rateSpawn) {
 			currentTime = 0f;	
 			
-			GameObject b = Instantiate (arvorePrefab);
+			GameObject arvore = Instantiate (arvorePrefab);
 			
-			b.transform.position = new Vector3 (transform.position.x, y, b.transform.position.z);
+			arvore.transform.position = new Vector3 (transform.position.x, y, arvore.transform.position.z);
 		}
 	}
 }

@@ -51,9 +51,9 @@ public class spawnestrelarandon : MonoBehaviour
 
 			posY = Random.Range(minY.position.y,maxY.position.y);
 
-			GameObject b = Instantiate (estrela1Prefab);
+			GameObject estrela = Instantiate (estrela1Prefab);
 			
-			b.transform.position = new Vector3 (transform.position.x, posY, b.transform.position.z);
+			estrela.transform.position = new Vector3 (transform.position.x, posY, estrela.transform.position.z);
 
 		}
 	}

@@ -24,11 +24,11 @@ public class testeDragon : MonoBehaviour
 		if (currentTime >= rateSpawn) {
 			currentTime = 0f;	
 			
-			GameObject b = Instantiate (firePrefab);
+			GameObject fire = Instantiate (firePrefab);
 			
 			
 			// Fire always spawns at x 4.4 at the dragon's current height.
-			b.transform.position = new Vector3 (4.4f, transform.position.y, b.transform.position.z);
+			fire.transform.position = new Vector3 (4.4f, transform.position.y, fire.transform.position.z);
 		}
 		
 		// The direction flips when outside the -3 to 0 band; the move is per frame, not per
