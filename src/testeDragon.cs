@@ -3,7 +3,7 @@ using UnityEngine;
 public class testeDragon : MonoBehaviour
 {
 	public float vel;
-	private int dirX = -1;
+	private int dirY = -1;
 	private bool boca;
 	public Animator Anime;
 	public GameObject firePrefab;
@@ -35,10 +35,10 @@ public class testeDragon : MonoBehaviour
 		// second.
 		if(transform.position.y < -3f || transform.position.y > 0f)
 		{
-			dirX *= -1;
+			dirY *= -1;
 		}
 
-			transform.Translate (Vector3.up * (dirX * vel));
+			transform.Translate (Vector3.up * (dirY * vel));
 
 		Anime.SetBool ("boca", boca);
 	}
