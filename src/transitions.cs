@@ -7,10 +7,10 @@ public class transitions : MonoBehaviour
 	// Use this for initialization
 	void Start () {
 
-		StartCoroutine(Example());
+		StartCoroutine(CarregaProximaFase());
 	}
 	
-	IEnumerator Example()
+	IEnumerator CarregaProximaFase()
 	{
 		print(Time.time);
 		// The next level loads after one second of scaled time.
