@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class iaInimigo : MonoBehaviour {
 
-	private Rigidbody2D IRigidibody;
+	private Rigidbody2D inimigoRigidBody;
 	public float maxSpeed;
 	private float speedMotionY;
 	public float minX;
@@ -17,7 +17,7 @@ public class iaInimigo : MonoBehaviour {
 	private float perc;
 
 	void Start () {
-		IRigidibody = GetComponent<Rigidbody2D> ();
+		inimigoRigidBody = GetComponent<Rigidbody2D> ();
 	}
 	
 	void Update () {
@@ -29,7 +29,7 @@ public class iaInimigo : MonoBehaviour {
 	{
 		// The horizontal speed is constant. The vertical speed is nonzero only during a random
 		// motion window.
-		IRigidibody.velocity = new Vector3 (maxSpeed, speedMotionY, 0);
+		inimigoRigidBody.velocity = new Vector3 (maxSpeed, speedMotionY, 0);
 		
 		if (!motion)
 		{
